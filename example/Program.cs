@@ -20,8 +20,13 @@ static class Program
         while ((line = Console.ReadLine()) != null)
         {
             var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
-                scene.Run(seconds);
+            if (words.Length > 0 && words[0] == "wait")
+            {
+                if (words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+                    scene.Run(seconds);
+                else
+                    Console.WriteLine("wait takes one number of seconds: " + line);
+            }
             else
                 foreach (var word in words)
                     if (!scene.Call(word)) Console.WriteLine("unknown call: " + word);

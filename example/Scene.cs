@@ -150,7 +150,7 @@ public class Scene
 
     static string Show(object v) => v switch
     {
-        float f => f.ToString("G5", CultureInfo.InvariantCulture),
+        float f => Math.Round(f, 5).ToString("G6", CultureInfo.InvariantCulture),
         bool b => b ? "true" : "false",
         Vector2 p => $"({Show(p.x)}, {Show(p.y)})",
         Vector3 p => $"({Show(p.x)}, {Show(p.y)}, {Show(p.z)})",

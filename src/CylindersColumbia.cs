@@ -119,7 +119,7 @@ public class CylindersColumbia : MonoBehaviour
         {
             water3.transform.localScale = new Vector3(1.152f, 1.152f, r);
 
-            if (r >= 0.173f)
+            if (r >= 0.174f)
             {
                 numFilled++;
                 thedallesCylinderRain.SetActive(false);
