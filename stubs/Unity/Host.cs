@@ -69,15 +69,10 @@ namespace UnityEngine
         // Stopping keeps the enumerator where it stood, so starting it again resumes it.
         internal void Stop(MonoBehaviour owner, IEnumerator routine)
         {
-            foreach (var r in routines)
-                if (routine != null && r.owner == owner && r.root == routine) r.stopped = true;
+            if (routine != null) routines.ForEach(r => r.stopped |= r.owner == owner && r.root == routine);
         }
 
-        internal void StopAll(MonoBehaviour owner)
-        {
-            foreach (var r in routines)
-                if (r.owner == owner) r.stopped = true;
-        }
+        internal void StopAll(MonoBehaviour owner) => routines.ForEach(r => r.stopped |= r.owner == owner);
 
         void Step(Routine r)
         {
