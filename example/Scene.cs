@@ -71,8 +71,7 @@ public class Scene
         {
             foreach (var f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
-                joins.TryGetValue(script.GetType().Name + "." + f.Name, out var name);
-                name = name ?? (joins.TryGetValue(f.Name, out var joined) ? joined : f.Name);
+                var name = joins.GetValueOrDefault(script.GetType().Name + "." + f.Name) ?? joins.GetValueOrDefault(f.Name) ?? f.Name;
                 if (scripts.TryGetValue(f.FieldType, out var other)) f.SetValue(script, other);
                 else if (f.FieldType == typeof(GameObject)) f.SetValue(script, Get(name, name == "canvas" || name.Contains("Panel") || name.Contains("Button")));
                 else if (typeof(Component).IsAssignableFrom(f.FieldType))
