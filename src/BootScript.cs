@@ -34,7 +34,7 @@ public class BootScript : MonoBehaviour {
         PRC.transform.localPosition = new Vector3(-0.982f, 2.385f, -0.96f);
         DRC.transform.localPosition = new Vector3(-0.005f, 2.215f, -0.037f);
 
-        ARstuff.transform.parent = LeftTarget.transform;
+        ARstuff.transform.SetParent(LeftTarget.transform, false);
     }
 
     public void BootRight()
@@ -52,7 +52,7 @@ public class BootScript : MonoBehaviour {
         PRC.transform.localPosition = new Vector3(-0.72f, 2.385f, -1.02f);
         DRC.transform.localPosition = new Vector3(0.25f, 2.215f, -0.1f);
 
-        ARstuff.transform.parent = RightTarget.transform;
+        ARstuff.transform.SetParent(RightTarget.transform, false);
     }
 
     public void BootDemo()

@@ -151,11 +151,18 @@ public class CylindersColumbia : MonoBehaviour
 
             if (r <= 0.010f)
             {
-                numFilled--;
+                if (astoriaFilled == true)
+                {
+                    numFilled--;
+                    astoriaFilled = false;
+                }
                 coastalButton.interactable = false;
                 astoriaButton.interactable = true;
                 portlandButton.interactable = true;
                 thedallesButton.interactable = true;
+                astoriaButtonText.color = new Color32(255, 255, 255, 255);
+                portlandButtonText.color = new Color32(255, 255, 255, 255);
+                thedallesButtonText.color = new Color32(255, 255, 255, 255);
 
                 water1.transform.localScale = new Vector3(1.152f, 1.152f, 0.001f);
             }
@@ -173,7 +180,11 @@ public class CylindersColumbia : MonoBehaviour
 
             if (r <= 0.010f)
             {
-                numFilled--;
+                if (portlandFilled == true)
+                {
+                    numFilled--;
+                    portlandFilled = false;
+                }
                 coastalButton.interactable = false;
                 water2.transform.localScale = new Vector3(1.152f, 1.152f, 0.001f);
             }
@@ -191,7 +202,11 @@ public class CylindersColumbia : MonoBehaviour
 
             if (r <= 0.010f)
             {
-                numFilled--;
+                if (thedallesFilled == true)
+                {
+                    numFilled--;
+                    thedallesFilled = false;
+                }
                 coastalButton.interactable = false;
                 water3.transform.localScale = new Vector3(1.152f, 1.152f, 0.001f);
             }

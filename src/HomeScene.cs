@@ -108,6 +108,7 @@ public class HomeScene : MonoBehaviour
 
 		home = true;
 		StopCoroutine(coroutine);		
+		coroutine = doHomeScene();
 		StartCoroutine(coroutine);
 	}
 		

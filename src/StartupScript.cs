@@ -145,10 +145,10 @@ public class StartupScript : MonoBehaviour
 
 		yield return options;
 
-		string[] optionLines = options.text.Split (delimiters);
+		string[] optionLines = options.text.Replace ("\r\n", "\n").Split (delimiters);
 		string test = optionLines [0];
 
-		if (test == "ok") {
+		if (test == "ok" && optionLines.Length >= 44) {
 			leftTitle.text = optionLines [1];
 			leftText.text = optionLines [2];
 			rightTitle.text = optionLines [3];

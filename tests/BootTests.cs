@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Vuforia;
 using Xunit;
@@ -17,14 +16,13 @@ public class BootTests
         + "volumeTitle volumeText centerTitle0 centerTitle1 centerTitle2 centerTitle3 centerTitle4 centerText0 "
         + "centerText1 centerText2 centerText3 centerText4 centerTitle5 centerText5 centerTitle6 centerText6";
 
-    [Fact]
-    public void BootShowsServedTexts()
+    [Theory]
+    [InlineData("\n")]
+    [InlineData("\r\n")]
+    public void BootShowsServedTexts(string lineEnd)
     {
-        var file = Path.Combine(AppContext.BaseDirectory, "main.txt");
-        var server = new ContentServer(file);
-        new Thread(server.Serve) { IsBackground = true }.Start();
-        var lines = File.ReadAllLines(file);
-        var scene = Boot(proxyPort: server.Port);
+        var lines = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "main.txt"));
+        var scene = Boot(proxyPort: Serve(string.Join(lineEnd, lines) + lineEnd));
 
         var names = Order.Split(' ');
         for (int i = 1; i < names.Length; i++)
@@ -32,10 +30,12 @@ public class BootTests
         Assert.Equal(lines[4] + "\n\n\n\n\n\n\n" + lines[5], scene.Label("rightText").text);
     }
 
-    [Fact]
-    public void BootWithoutServerShowsDefaultsAndLaysOutTheCanvas()
+    [Theory]
+    [InlineData(null)]
+    [InlineData("ok\nShort title\n")]
+    public void BootWithoutServedTextsShowsDefaultsAndLaysOutTheCanvas(string served)
     {
-        var scene = Boot(2048f);
+        var scene = Boot(2048f, served == null ? 0 : Serve(served));
 
         Assert.Equal("Northwest Rain Shadows", scene.Label("leftTitle").text);
         Assert.Equal("DRAIN", scene.Label("centerTitle6").text);
@@ -90,6 +90,8 @@ public class BootTests
     public void BootLeftPlacesTheModelOnTheLeftTarget()
     {
         var scene = Boot();
+        scene.At("LeftTarget").localPosition = new Vector3(0.3f, 0f, 0.5f);
+        scene.At("LeftTarget").localEulerAngles = new Vector3(0f, 30f, 0f);
         scene.Do("BootScript.BootLeft");
 
         Assert.False(scene.On("startButtonPanel") || scene.On("theSet"));

@@ -89,6 +89,10 @@ public class CylinderTests
         Assert.Equal(0, scene.Script<CylindersColumbia>().numFilled);
         Assert.False(scene.Open("coastalButton"));
         Assert.True(scene.Open("astoriaButton") && scene.Open("portlandButton") && scene.Open("thedallesButton"));
+
+        scene.Do("CylindersColumbia.goPortlandRain");
+        scene.Run(2f);
+        Assert.True(scene.Open("astoriaButton") && scene.Open("thedallesButton") && !scene.Open("portlandButton"));
     }
 
     [Fact]

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using Matrix4x4 = System.Numerics.Matrix4x4;
 
 namespace UnityEngine
 {
@@ -92,8 +93,45 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localEulerAngles;
         public Vector3 localScale = new Vector3(1f, 1f, 1f);
-        // Local values stay as set when the parent changes: the stand-in keeps no world space.
-        public Transform parent;
+        Transform parentTransform;
+
+        // As in Unity, a new parent keeps the world pose, so the local values are worked out anew
+        // (the angles as an equal rotation, in Unity's z, x, y order).
+        public Transform parent
+        {
+            get => parentTransform;
+            set
+            {
+                var local = World;
+                if (value != null && Matrix4x4.Invert(value.World, out var inverse)) local *= inverse;
+                parentTransform = value;
+                Matrix4x4.Decompose(local, out var scale, out var rotation, out var position);
+                var r = Matrix4x4.CreateFromQuaternion(rotation);
+                localPosition = new Vector3(position.X, position.Y, position.Z);
+                localEulerAngles = new Vector3(Degrees(MathF.Asin(Math.Clamp(-r.M32, -1f, 1f))), Degrees(MathF.Atan2(r.M31, r.M33)), Degrees(MathF.Atan2(r.M12, r.M22)));
+                localScale = new Vector3(scale.X, scale.Y, scale.Z);
+            }
+        }
+
+        public void SetParent(Transform parent, bool worldPositionStays)
+        {
+            if (worldPositionStays) this.parent = parent;
+            else parentTransform = parent;
+        }
+
+        Matrix4x4 World
+        {
+            get
+            {
+                var local = Matrix4x4.CreateScale(localScale.x, localScale.y, localScale.z)
+                    * Matrix4x4.CreateFromYawPitchRoll(Radians(localEulerAngles.y), Radians(localEulerAngles.x), Radians(localEulerAngles.z))
+                    * Matrix4x4.CreateTranslation(localPosition.x, localPosition.y, localPosition.z);
+                return parentTransform == null ? local : local * parentTransform.World;
+            }
+        }
+
+        static float Radians(float degrees) => degrees * MathF.PI / 180f;
+        static float Degrees(float radians) => radians * 180f / MathF.PI;
     }
 
     public class RectTransform : Transform
