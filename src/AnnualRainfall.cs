@@ -111,7 +111,6 @@ public class AnnualRainfall : MonoBehaviour {
         Rect r = Get_Rect(canvas);
 
         float x = r.width;
-        float y = r.height;
 
         dScale = x / 1024;
 

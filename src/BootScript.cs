@@ -67,7 +67,6 @@ public class BootScript : MonoBehaviour {
         ARstuff.transform.localEulerAngles = new Vector3(0.0f, 0.0f, 0.0f);
         ARstuff.transform.localScale = new Vector3(0.25f, 0.25f, 0.25f);
 
-        string oldString = creditText.text;
         creditText.text = "Brightline Studio\nWORKSHOP 3D Augmented Reality";
     }
 

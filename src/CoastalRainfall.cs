@@ -122,7 +122,6 @@ public class CoastalRainfall : MonoBehaviour
         Rect r = Get_Rect(canvas);
 
         float x = r.width;
-        float y = r.height;
 
         dScale = x / 1024;
 

@@ -120,7 +120,6 @@ public class ColumbiaRainfall : MonoBehaviour {
         Rect r = Get_Rect(canvas);
 
         float x = r.width;
-        float y = r.height;
 
         dScale = x / 1024;
 

@@ -114,8 +114,7 @@ public class RainVolume : MonoBehaviour
 		centerPanel6.SetActive(false);
 		// resize the gui volume info window
 		Rect cRect = Get_Rect(canvas);
-		float width  = cRect.width;
-		float height = cRect.height;
+		float width = cRect.width;
 		// The layout is designed for a 1024-unit-wide canvas and scaled to the real width. For a
 		// 2048-wide canvas, dScale is 2, the panel is 384 by 580 at (20, -20), and the text panel
 		// is 344 wide at (20, -140). A zero rect gives zero-sized panels.

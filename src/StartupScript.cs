@@ -449,8 +449,6 @@ public class StartupScript : MonoBehaviour
 		rightButtonTextD3.fontSize = (int) bTextSize;
 		rightButtonTextD4.fontSize = (int) bTextSize;
 
-		float creditHeight = 45f * dScale;
-
 		// set focus mode to infinity
 		bool focusModeSet = CameraDevice.Instance.SetFocusMode (CameraDevice.FocusMode.FOCUS_MODE_INFINITY);
 

@@ -101,10 +101,8 @@ public class StormCycle : MonoBehaviour
 		          
 		// set up size and position of the storm panels
 		float canvasWidth;
-		float canvasHeight;
 		Rect canvasRect = Get_Rect(canvas);
 		canvasWidth = canvasRect.width;
-		canvasHeight = canvasRect.height;
 		dScale = canvasWidth / 1024f;
 
 		float rightPanelWidth = 212f * dScale;
