@@ -119,16 +119,16 @@ public class RainVolume : MonoBehaviour
 		// 2048-wide canvas, dScale is 2, the panel is 384 by 580 at (20, -20), and the text panel
 		// is 344 wide at (20, -140). A zero rect gives zero-sized panels.
 		dScale = width / 1024f;
-		float panelX = 212f * dScale;
-		float panelY = 10f * dScale;
-		// panelX serves only to derive this width, leaving a panelY margin on each side.
-		float newWidth = panelX - 2f * panelY;
+		float panelWidth = 212f * dScale;
+		float panelGap = 10f * dScale;
+		// panelWidth serves only to derive this width, leaving a panelGap margin on each side.
+		float newWidth = panelWidth - 2f * panelGap;
 		float newHeight = 290f * dScale;
 		float newDY = -70f * dScale;
 		Set_Size(volumePanel, newWidth, newHeight);
-		Set_Location(volumePanel, panelY, -panelY);
-		Set_Size(volumeTextPanel, newWidth - 2f * panelY, newHeight);
-		Set_Location(volumeTextPanel, panelY, newDY);	
+		Set_Location(volumePanel, panelGap, -panelGap);
+		Set_Size(volumeTextPanel, newWidth - 2f * panelGap, newHeight);
+		Set_Location(volumeTextPanel, panelGap, newDY);	
 		// start the downpour
 		jelloStuff.SetActive(true);
 		swamp.SetActive(true);
